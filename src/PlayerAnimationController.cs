@@ -49,11 +49,11 @@ public class PlayerAnimationController : MonoBehaviour
         // key is held.
         playerModel.rotation = Quaternion.Slerp(playerModel.rotation, rotation, lerpK * Time.deltaTime);
 
-        // Both side rays use a non-short-circuit OR; if ground lies within about one unit on
-        // either side, the animated speed eases to zero even while a key is held.
-        if(Physics.Raycast(transform.position + Vector3.up * 0.01f, Vector3.right, 
+        // If ground lies within about one unit on the side of the key held, the animated speed
+        // eases to zero even while the key is held.
+        if(moveDirection > 0 & Physics.Raycast(transform.position + Vector3.up * 0.01f, Vector3.right, 
             1.01f, ground) | 
-            Physics.Raycast(transform.position + Vector3.up * 0.01f, Vector3.left,
+            moveDirection < 0 & Physics.Raycast(transform.position + Vector3.up * 0.01f, Vector3.left,
             1.01f, ground)) {
             velocity = Mathf.Lerp(velocity, 0f, lerpK * Time.deltaTime);
         } else {

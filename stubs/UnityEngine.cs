@@ -60,7 +60,7 @@ public static class Debug
 
 public static class Input
 {
-    public static HashSet<KeyCode> held = [], heldBefore = [];
+    public static HashSet<KeyCode> held, heldBefore;
 
     public static bool GetKey(KeyCode key) => held.Contains(key);
     public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !heldBefore.Contains(key);
@@ -68,7 +68,7 @@ public static class Input
 
 public static class Physics
 {
-    public static List<(Vector3 min, Vector3 max, int layer)> boxes = [];
+    public static List<(Vector3 min, Vector3 max, int layer)> boxes;
 
     public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, LayerMask layerMask)
     {
@@ -103,7 +103,7 @@ public class GameObject
     public void SendMessage(string methodName)
     {
         foreach (var component in components)
-            component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
+            component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
     }
 }
 

@@ -52,7 +52,9 @@ public class SceneTests
     {
         Hold("D", 20);
         Assert.True((float)scene["velocity"] > 0.95f);
-        Hold("D", 45);
+        Hold("D", 40);
         Assert.True((float)scene["velocity"] < 0.05f);
+        Hold("A", 20);
+        Assert.True((float)scene["velocity"] > 0.5f);
     }
 }
